@@ -1,0 +1,32 @@
+using BELLERIA;
+using UnityEngine;
+
+/// <summary>
+/// Pins the ball's height while ground lies within 0.51 units below it, and frees it otherwise.
+/// </summary>
+public class CharacterRayController : MonoBehaviour
+{
+    public CharacterMove characterMove;
+    
+    private void Awake()
+    {
+        characterMove = GetComponentInChildren<CharacterMove>();
+    }
+	
+    private void FixedUpdate()
+    {
+        Vector3 fwd = characterMove.transform.TransformDirection(new Vector3(0, -1, 0));
+        Debug.DrawLine(characterMove.transform.position, fwd);
+        RaycastHit hit;
+        // The ray points along the ball's local down, so it turns as the ball rolls.
+        if (Physics.Raycast(characterMove.transform.position, fwd, out hit, 0.51f))
+        {
+            Debug.Log(hit.transform.name);
+            characterMove.rb.constraints = RigidbodyConstraints.FreezePositionY;
+        }
+        else
+        {
+            characterMove.rb.constraints = RigidbodyConstraints.None;
+        }
+    }
+}
