@@ -16,10 +16,8 @@ namespace BELLERIA
 
         private void Awake()
         {
-            // These locals hide the fields, so w and h stay 0 and the labels drawn in OnGUI get
-            // zero width.
-            int w = Screen.width;
-            int h = Screen.height;
+            w = Screen.width;
+            h = Screen.height;
 
             rect = new Rect(0, 0, w, h * 2 / 100 );
             style = new GUIStyle();

@@ -16,8 +16,8 @@ namespace BELLERIA
         private void Awake()
         {
             // DebugUI 출력에 따른 계산 
-            int w = Screen.width;
-            int h = Screen.height;
+            w = Screen.width;
+            h = Screen.height;
 
             rect = new Rect(0, 0, w, h * 2 / 100 );
             style = new GUIStyle();
