@@ -12,10 +12,17 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public RigidbodyConstraints constraints;
+        RigidbodyConstraints frozen;
+        internal Vector3 force;
+
+        /// <summary>Frozen axes keep their velocity at 0, from the moment they are frozen.</summary>
+        public RigidbodyConstraints constraints
+        {
+            get { return frozen; }
+            set { frozen = value; velocity = Physics.Freeze(this, velocity); }
+        }
         public float mass = 1, drag;
         public bool useGravity = true, isKinematic;
-        internal Vector3 force;
 
         public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
         public void AddForce(Vector3 force) { this.force += force; }
@@ -112,7 +119,7 @@ namespace UnityEngine
             }
         }
 
-        static Vector3 Freeze(Rigidbody rb, Vector3 v)
+        internal static Vector3 Freeze(Rigidbody rb, Vector3 v)
         {
             if ((rb.constraints & RigidbodyConstraints.FreezePositionX) != 0) v.x = 0;
             if ((rb.constraints & RigidbodyConstraints.FreezePositionY) != 0) v.y = 0;

@@ -21,5 +21,10 @@ namespace BELLERIA
         {
             sectorRandomEvent.OnStart();
         }
+
+        private void Update()
+        {
+            sectorRandomEvent.OnUpdate();
+        }
     }
 }

@@ -90,6 +90,26 @@ namespace BELLERIA
         {
         }
 
+        /// <summary>
+        /// The sector that holds the ball becomes current; entering a summoning sector builds the
+        /// next pack.
+        /// </summary>
+        public void OnUpdate()
+        {
+            foreach (var sector in sectorEvents)
+            {
+                if (sector.startPositiion <= characterInfo.positionZ && characterInfo.positionZ < sector.endPositiion)
+                {
+                    if (sector != currentSectorEvent && sector.isSummonSector)
+                    {
+                        StartCoroutine(CreateSectorPack());
+                    }
+                    currentSectorEvent = sector;
+                    break;
+                }
+            }
+        }
+
         public void CreateStartSector()
         {
             // sectorNumber is still its starting value here, so it picks that index from the
