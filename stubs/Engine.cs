@@ -443,6 +443,8 @@ namespace UnityEngine
             coroutines.Clear();
             nextFrame.Clear();
             errors.Clear();
+            QualitySettings.SetQualityLevel(5, true);
+            Application.targetFrameRate = -1;
             Time.timeScale = 1;
             Time.time = 0;
             fixedTime = 0;

@@ -265,7 +265,7 @@ namespace Tests
             play.Do("click TouchPlayButton", "frames 2");
             Assert.True(Shown("BattleUI") && !Shown("StartGame"));
             Assert.Equal(1, PlayerPrefs.GetInt("RestartCount"));
-            Assert.False(Shown("TouchADSEarnCoint"));
+            Assert.True(ADSManager.ins.isDelayADS);
         }
 
         [Fact]
