@@ -16,35 +16,33 @@ namespace GoogleMobileAds.Api
 
     public class Reward : EventArgs { }
 
-    public class InterstitialAd
+    /// <summary>One ad unit: loaded once, shown once, by printing.</summary>
+    public abstract class Ad
     {
         readonly string adUnitId;
         bool loaded;
-        public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
+        protected Ad(string adUnitId) { this.adUnitId = adUnitId; }
         public void LoadAd(AdRequest request) { loaded = true; }
         public bool IsLoaded() { return loaded; }
         public void Show()
         {
             if (!loaded) return;
             loaded = false;
-            Debug.Log("[ads] interstitial " + adUnitId + " shown");
+            Debug.Log("[ads] " + GetType().Name + " " + adUnitId + " shown");
+            Shown();
         }
+        protected virtual void Shown() { }
     }
 
-    public class RewardedAd
+    public class InterstitialAd : Ad
     {
-        readonly string adUnitId;
-        bool loaded;
+        public InterstitialAd(string adUnitId) : base(adUnitId) { }
+    }
+
+    public class RewardedAd : Ad
+    {
         public event EventHandler<Reward> OnUserEarnedReward;
-        public RewardedAd(string adUnitId) { this.adUnitId = adUnitId; }
-        public void LoadAd(AdRequest request) { loaded = true; }
-        public bool IsLoaded() { return loaded; }
-        public void Show()
-        {
-            if (!loaded) return;
-            loaded = false;
-            Debug.Log("[ads] rewarded " + adUnitId + " shown");
-            Engine.nextFrame.Add(() => OnUserEarnedReward?.Invoke(this, new Reward()));
-        }
+        public RewardedAd(string adUnitId) : base(adUnitId) { }
+        protected override void Shown() { Engine.nextFrame.Add(() => OnUserEarnedReward?.Invoke(this, new Reward())); }
     }
 }

@@ -164,9 +164,9 @@ namespace Tests
             Assert.True(Shown("ContinueUI") && !Shown("RestartUI"));
             Assert.Equal(Vector3.zero, Velocity);
             Assert.True(Shown("BattleUI"));
-            Assert.DoesNotContain("[ads] interstitial", play.Log);
+            Assert.DoesNotContain("[ads] InterstitialAd", play.Log);
             play.Do("frames 50");
-            Assert.Contains("[ads] interstitial", play.Log);
+            Assert.Contains("[ads] InterstitialAd", play.Log);
             Assert.False(Shown("BattleUI"));
             Assert.Equal(Vector3.zero, Velocity);
         }

@@ -37,7 +37,7 @@ namespace Tests
             play.Do("click OpenStageSelect", "click MoveStage1", "frames 1");
             Assert.True(Shown("HelpDoc"));
             Assert.Equal("Drag left or right to steer the ball.", Text("TouchHelpText"));
-            Assert.Contains(GUI.labels, l => l.text == "스테이지 : 1");
+            Assert.Contains(GUI.labels, l => l.text == "스테이지 : 1" && l.rect.width == 1920);
             play.Do("click MoveStage2");
             Assert.Contains("no active button MoveStage2", play.Log);
             play.Do("frames 98");

@@ -33,7 +33,7 @@ namespace Tests
         public void RemovedAdsSkipTheInterstitialAndHideTheRemoveButton()
         {
             using var play = Dead(new Play(savedPrefs: new[] { "RemoveADS", "True" }).Started()).Do("click TouchRestart");
-            Assert.DoesNotContain("[ads] interstitial", play.Log);
+            Assert.DoesNotContain("[ads] InterstitialAd", play.Log);
             Assert.False(Shown("BuyRemoveADS"));
         }
 
