@@ -311,9 +311,7 @@ namespace Player
                 var crystal = Obj("Crystal", group.gameObject).At(0, 0, 8f + i * 2f);
                 crystal.tag = TagManager.Tag.GreenCrystal;
                 Add<SphereCollider>(crystal).isTrigger = true;
-                var crystalEvent = Add<CrystalEvent>(crystal);
-                crystalEvent.audioSource = Add<AudioSource>(crystal);
-                crystalEvent.meshRenderer = Add<MeshRenderer>(crystal);
+                Add<CrystalEvent>(crystal);
                 Add<Animator>(Obj("Model", crystal));
                 Add<ParticleSystem>(Obj("PickUpParticle", crystal));
             }

@@ -256,12 +256,11 @@ namespace UnityEngine
                 if (!(pair.Key is Component from) || from is Transform) continue;
                 for (var t = from.GetType(); t != typeof(Object); t = t.BaseType)
                     foreach (var f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-                        if (!f.Name.Contains("k__BackingField")) f.SetValue(pair.Value, Map(f.GetValue(from), map));
+                        if (!f.Name.Contains("k__BackingField") && !(f.Name is "awoken" or "started" or "destroyed"))
+                            f.SetValue(pair.Value, Map(f.GetValue(from), map));
             }
             copy.name = source.name + "(Clone)";
-            building = true;
             copy.transform.SetParent(parent, false);
-            building = false;
             if (copy.activeInHierarchy)
                 foreach (var c in copy.GetComponentsInChildren<Component>()) if (c.gameObject.activeInHierarchy) Wake(c);
             return (T)map[original];
