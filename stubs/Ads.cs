@@ -43,6 +43,6 @@ namespace GoogleMobileAds.Api
     {
         public event EventHandler<Reward> OnUserEarnedReward;
         public RewardedAd(string adUnitId) : base(adUnitId) { }
-        protected override void Shown() { Engine.nextFrame.Add(() => OnUserEarnedReward?.Invoke(this, new Reward())); }
+        protected override void Shown() { Engine.Later(() => OnUserEarnedReward?.Invoke(this, new Reward())); }
     }
 }

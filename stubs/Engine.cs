@@ -188,7 +188,10 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<Object> pendingDestroy = new List<Object>();
-        internal static readonly List<Action> nextFrame = new List<Action>();
+        internal static readonly List<(int frame, Action action)> nextFrame = new List<(int, Action)>();
+
+        /// <summary>Runs the action on a later frame, after that frame's Update.</summary>
+        internal static void Later(Action action) { nextFrame.Add((frame, action)); }
         internal static bool building;
         internal static string pendingScene;
         static int frame, stamp;
@@ -362,9 +365,9 @@ namespace UnityEngine
 
             Input.BeginFrame();
             foreach (var b in Behaviours()) if (b.started && b.isActiveAndEnabled) Send(b, "Update");
-            var later = nextFrame.ToList();
-            nextFrame.Clear();
-            foreach (var action in later) action();
+            var due = nextFrame.Where(l => l.frame < frame).ToList();
+            nextFrame.RemoveAll(due.Contains);
+            foreach (var later in due) later.action();
             RunCoroutines(false);
 
             GUI.labels.Clear();
