@@ -189,14 +189,14 @@ namespace UnityEngine
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<Object> pendingDestroy = new List<Object>();
         internal static readonly List<(int frame, Action action)> nextFrame = new List<(int, Action)>();
-
-        /// <summary>Runs the action on a later frame, after that frame's Update.</summary>
-        internal static void Later(Action action) { nextFrame.Add((frame, action)); }
         internal static bool building;
         internal static string pendingScene;
         static int frame, stamp;
         static double fixedTime;
         static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
+
+        /// <summary>Runs the action on a later frame, after that frame's Update.</summary>
+        internal static void Later(Action action) { nextFrame.Add((frame, action)); }
 
         /// <summary>Every live object, in creation order.</summary>
         public static IEnumerable<GameObject> Objects { get { return objects.ToList(); } }
