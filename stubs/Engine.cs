@@ -26,14 +26,12 @@ namespace UnityEngine
         public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return Engine.Instantiate(original, parent); }
-        public static T Instantiate<T>(T original) where T : Object { return Engine.Instantiate(original, null); }
 
         static bool Alive(Object o) { return !ReferenceEquals(o, null) && !o.destroyed; }
         public static bool operator ==(Object a, Object b) { return Alive(a) || Alive(b) ? ReferenceEquals(a, b) : true; }
         public static bool operator !=(Object a, Object b) { return !(a == b); }
         public override bool Equals(object other) { return ReferenceEquals(this, other); }
         public override int GetHashCode() { return base.GetHashCode(); }
-        public override string ToString() { return name; }
     }
 
     public sealed class GameObject : Object
