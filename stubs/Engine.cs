@@ -263,7 +263,7 @@ namespace UnityEngine
             copy.name = source.name + "(Clone)";
             copy.transform.SetParent(parent, false);
             if (copy.activeInHierarchy)
-                foreach (var c in copy.GetComponentsInChildren<Component>()) if (c.gameObject.activeInHierarchy) Wake(c);
+                foreach (var c in copy.GetComponentsInChildren<Component>()) if (c.gameObject.activeInHierarchy && !c.awoken) Wake(c);
             return (T)map[original];
         }
 
@@ -424,7 +424,7 @@ namespace UnityEngine
             finally { building = false; }
             foreach (var go in objects.Skip(first).ToList())
                 foreach (var c in go.components.ToList())
-                    if (go.activeInHierarchy && !c.destroyed) Wake(c);
+                    if (go.activeInHierarchy && !c.destroyed && !c.awoken) Wake(c);
         }
 
         /// <summary>The host quits: OnApplicationQuit for every behaviour.</summary>

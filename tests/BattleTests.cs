@@ -262,8 +262,10 @@ namespace Tests
             Assert.Contains("[sign-in] achievements shown", play.Log);
             Assert.Contains("[sign-in] leaderboard shown", play.Log);
 
+            int reload = play.Log.Length;
             play.Do("click TouchPlayButton", "frames 2");
             Assert.True(Shown("BattleUI") && !Shown("StartGame"));
+            Assert.Contains("[sign-in] score 3 reported to LEADERBOARD_ID", play.Log.Substring(reload).Split(System.Environment.NewLine));
             Assert.Equal(1, PlayerPrefs.GetInt("RestartCount"));
             Assert.True(ADSManager.ins.isDelayADS);
         }
