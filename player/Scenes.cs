@@ -244,6 +244,7 @@ namespace Player
 
             var prefabs = Obj("SectorPrefabs", null, false);
             random.prefabSectorEventsStart = new List<SectorEvent> { Sector(prefabs, "Start", TagManager.SectorType.Start, s => { }) };
+            // A refill builds one pack per end sector, each taking three play sectors.
             random.prefabSectorEventsInPlay = new List<SectorEvent>
             {
                 Sector(prefabs, "PlayCrystal", TagManager.SectorType.Play, s => Crystals(s, 2f)),
@@ -257,7 +258,6 @@ namespace Player
             {
                 Sector(prefabs, "EndPlain", TagManager.SectorType.End, s => { }),
                 Sector(prefabs, "EndSide", TagManager.SectorType.End, s => Block(s, -3f, 10f)),
-                Sector(prefabs, "EndCrystal", TagManager.SectorType.End, s => Crystals(s, 2f)),
             };
         }
 

@@ -15,10 +15,10 @@ public class CharacterRayController : MonoBehaviour
 	
     private void FixedUpdate()
     {
-        Vector3 fwd = characterMove.transform.TransformDirection(new Vector3(0, -1, 0));
-        Debug.DrawLine(characterMove.transform.position, fwd);
+        Vector3 fwd = new Vector3(0, -1, 0);
+        Debug.DrawLine(characterMove.transform.position, characterMove.transform.position + fwd);
         RaycastHit hit;
-        // The ray points along the ball's local down, so it turns as the ball rolls.
+        // The ray points straight down in the world, however far the ball has rolled.
         if (Physics.Raycast(characterMove.transform.position, fwd, out hit, 0.51f))
         {
             Debug.Log(hit.transform.name);

@@ -40,7 +40,7 @@ public class CrystalEvent : MonoBehaviour
     /// </summary>
     public void Init(float eventTime, float moveTime, Vector3 eventStartPosition)
     {
-        crystalAnimator = GetComponentInChildren<Animator>();
+        crystalAnimator = GetComponentInChildren<Animator>(true);
         this.eventTime = eventTime;
         this.moveTime = moveTime;
         this.eventStartPosition = eventStartPosition;
@@ -49,7 +49,7 @@ public class CrystalEvent : MonoBehaviour
         // (0,1,50).
         transform.position += eventStartPosition;
 
-        pickUpParticle = GetComponentInChildren<ParticleSystem>();
+        pickUpParticle = GetComponentInChildren<ParticleSystem>(true);
 
     }
 

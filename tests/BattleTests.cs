@@ -67,6 +67,9 @@ namespace Tests
         {
             using var play = new Play().Started("set AdminManager.isGodMode true").Do("frames 100");
             Assert.Equal(0f, Ball.y);
+            Find<CharacterAI>().transform.rotation = new Quaternion(0.7071f, 0, 0, 0.7071f);
+            play.Do("frames 1");
+            Assert.Equal(RigidbodyConstraints.FreezePositionY, Find<CharacterAI>().rb.constraints);
             play.Do("press 960 540", "frames 2", "move 1560 540", "frames 40", "release");
             play.Until(() => Ball.y < -2f, 200);
             Assert.Equal(Ball.z, Find<KillZoneManager>().transform.position.z, 1);
@@ -87,6 +90,15 @@ namespace Tests
             Assert.Equal(2, crystals.Count(c => c.gameObject.activeSelf));
             play.Do("frames 40");
             Assert.All(crystals, c => Assert.True(c.gameObject.activeSelf && c.transform.position == c.eventEndPosition));
+
+            var random = Find<SectorRandomEvent>();
+            var prefab = random.prefabSectorEventsInPlay.First(s => s.name == "PlayCrystal");
+            prefab.GetComponentInChildren<CrystalManager>(true).gameObject.SetActive(false);
+            var hidden = random.CreateSector(prefab).GetComponentInChildren<CrystalManager>(true);
+            Assert.Equal(3, hidden.crystalEvents.Count);
+            hidden.gameObject.SetActive(true);
+            hidden.crystalEvents[0].gameObject.SetActive(true);
+            hidden.crystalEvents[0].TouchEvent();
         }
 
         [Fact]
@@ -136,8 +148,12 @@ namespace Tests
             Assert.False(block.gameObject.activeSelf || Shown("ContinueUI"));
 
             Find<BELLERIA.CharacterInfo>().shildInfo.isSuperMode = false;
+            Find<BELLERIA.CharacterInfo>().hearts = 1;
             block = NextBlock(false);
             Before(block);
+            play.Until(() => Find<BELLERIA.CharacterInfo>().hearts == 0, 30);
+            Assert.True(Find<CharacterAI>().GetComponent<MeshRenderer>().enabled);
+            Find<CharacterAI>().transform.position -= new Vector3(0, 0, 1f);
             play.Until(() => Shown("ContinueUI"), 30);
         }
 

@@ -87,10 +87,14 @@ namespace Tests
             Assert.Equal(10f + 50f - 20f, rule.totalPoint);
             play.Do("call RuleManager.TouchBonusTime 5");
             Assert.Equal(50f, rule.midTimeBonusPoint);
-            play.Do("call RuleManager.StartRedLine", "frames 1");
-            Assert.Equal(100f, rule.totalPoint);
-            play.Do("frames 150", "call RuleManager.TouchGreenCrystal", "frames 1");
-            Assert.Equal(110f, rule.totalPoint);
+            play.Do("call RuleManager.StartRedLine", "frames 2");
+            Assert.Equal(40f + 2 * 100f, rule.totalPoint);
+            play.Do("call RuleManager.ExitRedLine", "frames 10");
+            Assert.Equal(240f, rule.totalPoint);
+            play.Do("call RuleManager.StartRedLine", "frames 200");
+            float afterBonusTime = rule.totalPoint;
+            play.Do("frames 10");
+            Assert.Equal(afterBonusTime, rule.totalPoint);
         }
 
         [Fact]

@@ -119,13 +119,13 @@ namespace BELLERIA
         }
 
         /// <summary>
-        /// num is added to hearts as it stands. The death sequence runs when CheckHearts returns
-        /// true.
+        /// num is taken from hearts. The death sequence runs when CheckHearts returns false, that
+        /// is when hearts fell below zero.
         /// </summary>
         public void Damge(int num)
         {
-            characterInfo.Hearts(num);
-            if (characterInfo.CheckHearts())
+            characterInfo.Hearts(-num);
+            if (!characterInfo.CheckHearts())
             {
                 meshRenderer.enabled = false;
                 characterEffectManager.PlayDestoryEffect();

@@ -77,15 +77,15 @@ namespace BELLERIA
             revivalEffect.transform.parent = null;
             Debug.LogWarning("부활 이펙트 발생");
             revivalEffect.SetActive(true);
-            revivalEffect.transform.rotation = new Quaternion(0, 0, 0, 0);
-            revivalEffect.transform.position = new Vector3(0f, 0f, 0f);
+            revivalEffect.transform.rotation = Quaternion.identity;
+            revivalEffect.transform.position = transform.position;
         }
 
         public void PlayDestoryEffect()
         {
             destoryEffect.gameObject.SetActive(true);
             // This resets this object's rotation, not the particle system's, before playing.
-            transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+            transform.rotation = Quaternion.identity;
             destoryEffect.Play();
         }
 

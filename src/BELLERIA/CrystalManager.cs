@@ -39,10 +39,10 @@ namespace BELLERIA
         public void OnAwake(int crystalEventSequenceNum)
         {
             this.crystalEventSequenceNum = crystalEventSequenceNum;
-            // Only children active at this moment are found. Each one is then deactivated until it
-            // is released.
-            crystalEvents = new List<CrystalEvent>(GetComponentsInChildren<CrystalEvent>());
-            eventTrigger = GetComponentInChildren<EventTrigger>();
+            // Inactive children are found too, so a group that starts hidden gets them all. Each one
+            // is then deactivated until it is released.
+            crystalEvents = new List<CrystalEvent>(GetComponentsInChildren<CrystalEvent>(true));
+            eventTrigger = GetComponentInChildren<EventTrigger>(true);
 
             currentEventCount = 0;
 

@@ -192,14 +192,13 @@ namespace BELLERIA
 				totalGamePlayTime += Time.deltaTime;
 			}
 
-			// Nothing shown clears this flag once StartRedLine sets it. ExitRedLine only resets
-			// the timer.
+			// StartRedLine sets this flag and ExitRedLine clears it with the timer.
 			if (isStartRedLine == true)
 			{
 				redLineTimeChecker += Time.deltaTime;
 
 				// Runs every frame while the timer is still below redLineBonusTime. With 3, that
-				// is every frame for the first 3 seconds after entry or exit.
+				// is every frame for the first 3 seconds after entry.
 				if (redLineBonusTime > redLineTimeChecker)
 				{
 					AddRedLineBonus();
@@ -268,7 +267,7 @@ namespace BELLERIA
 		/// </summary>
 		public void AddRedLineBonus()
 		{
-			totalPoint = redLineBonusPoint;
+			totalPoint += redLineBonusPoint;
 		}
 		#endregion
 
@@ -279,6 +278,7 @@ namespace BELLERIA
 		public void ExitRedLine()
 		{
 			redLineTimeChecker = 0;
+			isStartRedLine = false;
 		}
 		#endregion
 

@@ -154,9 +154,8 @@ namespace BELLERIA
             {
                 InitSectorQueue();
 
-                // endSectorQueue shrinks inside the loop, so the condition is checked against a
-                // falling count.
-                for (int i = 0; i < endSectorQueue.Count; i++)
+                // endSectorQueue shrinks inside the loop, so its count is taken once beforehand.
+                for (int i = 0, endSectorCount = endSectorQueue.Count; i < endSectorCount; i++)
                 {
                     var playSectors = new List<SectorEvent>();
                     // Each Dequeue throws InvalidOperationException if the play list has run out.
