@@ -24,7 +24,7 @@ public class KillZoneManager : SingletonDestroyMonoBehaviour <KillZoneManager>
 	void Awake ()
 	{
 		//태그 설정
-		base.tag = TagManager.Tag.KillZone;	
+		tag = TagManager.Tag.KillZone;	
 	}
 	#endregion
 
@@ -36,7 +36,7 @@ public class KillZoneManager : SingletonDestroyMonoBehaviour <KillZoneManager>
 	{
 		// Only z follows the target. x stays 0 and y stays -15, so the zone trails below the
 		// player as it advances.
-		base.transform.position = new Vector3 (0, -15, target.position.z);
+		transform.position = new Vector3 (0, -15, target.position.z);
 	}
 	#endregion
 }

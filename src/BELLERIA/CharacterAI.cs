@@ -101,9 +101,9 @@ namespace BELLERIA
         /// </summary>
         public void GreenCrystalTouch(int increaseNum, Collider other)
         {
-            SingletonDestroyMonoBehaviour<SoundManager>.ins.PlayGetSound();
-            SingletonMonoBehaviour<DataManager>.ins.AddCrystal(increaseNum);
-            SingletonDestroyMonoBehaviour<BattleUIManager>.ins.DisplayCrystalCount(SingletonMonoBehaviour<DataManager>.ins.GetCurrentJem());
+            SoundManager.ins.PlayGetSound();
+            DataManager.ins.AddCrystal(increaseNum);
+            BattleUIManager.ins.DisplayCrystalCount(DataManager.ins.GetCurrentJem());
 
             other.GetComponent<CrystalEvent>().TouchEvent();
         }
@@ -141,13 +141,13 @@ namespace BELLERIA
         /// </summary>
         public IEnumerator DieEvent()
         {
-            if (!SingletonMonoBehaviour<DataManager>.ins.IsSoundOff())
+            if (!DataManager.ins.IsSoundOff())
             {
                 dieSound.Play();
             }
 
             yield return new WaitForSeconds(0.1f);
-            SingletonDestroyMonoBehaviour<InGameManager>.ins.PlayerDie();
+            InGameManager.ins.PlayerDie();
         }
 
         /// <summary>
@@ -162,7 +162,7 @@ namespace BELLERIA
             rb.velocity = Vector3.zero;
             rb.constraints = RigidbodyConstraints.None;
             characterMove.SetTouchInitialization();
-            SingletonDestroyMonoBehaviour<InGameManager>.ins.RevivePlayer();
+            InGameManager.ins.RevivePlayer();
 
             characterEffectManager.PlayReviveEffect();
             characterEffectManager.StopPlayerDestoryEffect();
@@ -182,7 +182,7 @@ namespace BELLERIA
         private IEnumerator ReviveMode()
         {
             Physics.IgnoreLayerCollision(LayerMask.NameToLayer("Ball"), LayerMask.NameToLayer("Block"));
-            yield return new WaitForSeconds(SingletonMonoBehaviour<DataManager>.ins.GetReviveTime());
+            yield return new WaitForSeconds(DataManager.ins.GetReviveTime());
             Physics.IgnoreLayerCollision(LayerMask.NameToLayer("Ball"), LayerMask.NameToLayer("Block"), false);
         }
     }

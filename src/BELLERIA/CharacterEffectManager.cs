@@ -72,7 +72,7 @@ namespace BELLERIA
         public void PlayReviveEffect()
         {
             isActiveRevivalEffect = true;
-            ttime = SingletonMonoBehaviour<DataManager>.ins.GetReviveTime();
+            ttime = DataManager.ins.GetReviveTime();
             // Detaching keeps the effect fixed in the world while the ball moves away.
             revivalEffect.transform.parent = null;
             Debug.LogWarning("부활 이펙트 발생");

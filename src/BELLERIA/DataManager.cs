@@ -28,7 +28,7 @@ namespace BELLERIA
         }
         public bool IsSoundOff()
         {
-            var onoff = PlayerPrefs.GetString( "SoundOnOFF" );;
+            var onoff = PlayerPrefs.GetString( "SoundOnOFF" );
             bool isOff = false;
 
             // The flag is stored as bool.ToString(), so only the exact text "True" reads as off; a
@@ -111,7 +111,7 @@ namespace BELLERIA
             // With the double flag set, every pickup counts twice, e.g. 3 becomes 6, and the
             // doubled value feeds the session total, the lifetime total and the spendable balance
             // alike.
-            if(SingletonMonoBehaviour<DataManager>.ins.GetDoubleCrystal())
+            if(DataManager.ins.GetDoubleCrystal())
             {
                 count += count;                
             }
@@ -121,8 +121,8 @@ namespace BELLERIA
             IncreaseRemainCrystal(count);            // 남은 크리스탈 증가 
             // Reports after the lifetime total is saved, so the achievement sees the total
             // including this pickup.
-            SingletonDestroyMonoBehaviour<SocialManager>.ins.SetAchCrystalCollector(GetAccumilateCrystal());
-            SingletonDestroyMonoBehaviour<SocialManager>.ins.SetAchBestScore( CurrentGameCrystal );
+            SocialManager.ins.SetAchCrystalCollector(GetAccumilateCrystal());
+            SocialManager.ins.SetAchBestScore( CurrentGameCrystal );
         }
         #endregion
 
@@ -459,7 +459,7 @@ namespace BELLERIA
         public int GetADSRewardCoin()
         {
             // 현재 크립스탈에서 N 배 만큼 추가 ;
-            return SingletonMonoBehaviour<DataManager>.ins.GetCurrentJem() * gameData.ADSRewardCoin;
+            return DataManager.ins.GetCurrentJem() * gameData.ADSRewardCoin;
         }        
         #endregion
 

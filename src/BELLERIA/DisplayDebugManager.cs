@@ -29,7 +29,7 @@ namespace BELLERIA
         private void OnGUI()
         {
             // Needs the AdminManager instance to exist whenever OnGUI runs.
-            if(SingletonDestroyMonoBehaviour<AdminManager>.ins.isShowStatsDebug)
+            if(AdminManager.ins.isShowStatsDebug)
             {
                 GUI.Label(new Rect(0,80, w,h*2/100), debugText, style);
                 GUI.Label(new Rect(0,100, w,h*2/100), stageText, style);

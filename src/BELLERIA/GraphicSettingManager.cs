@@ -48,7 +48,7 @@ namespace BELLERIA
 
         private void OnGUI()
         {
-            if(SingletonDestroyMonoBehaviour<AdminManager>.ins.isShowStatsDebug)
+            if(AdminManager.ins.isShowStatsDebug)
             {
                 // Indexes QualitySettings.names with the current level, which is always within
                 // range for levels set by Unity.

@@ -37,7 +37,7 @@ namespace BELLERIA
 		{
 			// The BGM is the AudioSource on this same object. The three effect sources are
 			// separate fields.
-			audioSource = base.GetComponent<AudioSource> ();
+			audioSource = GetComponent<AudioSource> ();
 		}
 		#endregion
 
