@@ -15,11 +15,11 @@ public class CharacterRayController : MonoBehaviour
 	
     private void FixedUpdate()
     {
-        Vector3 fwd = new Vector3(0, -1, 0);
-        Debug.DrawLine(characterMove.transform.position, characterMove.transform.position + fwd);
+        Vector3 down = new Vector3(0, -1, 0);
+        Debug.DrawLine(characterMove.transform.position, characterMove.transform.position + down);
         RaycastHit hit;
         // The ray points straight down in the world, however far the ball has rolled.
-        if (Physics.Raycast(characterMove.transform.position, fwd, out hit, 0.51f))
+        if (Physics.Raycast(characterMove.transform.position, down, out hit, 0.51f))
         {
             Debug.Log(hit.transform.name);
             characterMove.rb.constraints = RigidbodyConstraints.FreezePositionY;

@@ -9,10 +9,10 @@ public class CompomentUtility : MonoBehaviour
 	/// </summary>
 	public static List<T> FindALLTagComponents<T>(string tag)
 	{
-    	GameObject[] AllDangerTags = GameObject.FindGameObjectsWithTag(tag);
+    	GameObject[] taggedObjects = GameObject.FindGameObjectsWithTag(tag);
        	
 		List<T> list = new List<T>();
-    	foreach(var o in AllDangerTags)	{	list.Add(o.GetComponent<T>());	}
+    	foreach(var o in taggedObjects)	{	list.Add(o.GetComponent<T>());	}
 		return list;
 	}
 }

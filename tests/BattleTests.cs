@@ -7,7 +7,7 @@ using static Tests.Play;
 
 namespace Tests
 {
-    /// <summary>The jobs of the Battle scene, one test each.</summary>
+    /// <summary>What the Battle scene does, one test each.</summary>
     public class BattleTests
     {
         [Fact]

@@ -7,7 +7,7 @@ using static Tests.BattleTests;
 
 namespace Tests
 {
-    /// <summary>The jobs of the Landing scene, and of both scenes.</summary>
+    /// <summary>What the Landing scene does, and what both scenes do.</summary>
     public class LandingTests
     {
         [Theory]

@@ -18,7 +18,7 @@ namespace BELLERIA
 
         private bool isActiveRevivalEffect = false;
 
-        private float ttime = 0f;
+        private float remainRevivalEffectTime = 0f;
 
         public void InitCharacter(CharacterAI characterAI)
         {
@@ -35,8 +35,8 @@ namespace BELLERIA
             // Counts down the revive effect time set in PlayReviveEffect.
             if (isActiveRevivalEffect)
             {
-                ttime -= Time.deltaTime;
-                if (ttime <= 0f)
+                remainRevivalEffectTime -= Time.deltaTime;
+                if (remainRevivalEffectTime <= 0f)
                 {
                     isActiveRevivalEffect = false;
                     revivalEffect.SetActive(false);
@@ -72,7 +72,7 @@ namespace BELLERIA
         public void PlayReviveEffect()
         {
             isActiveRevivalEffect = true;
-            ttime = DataManager.ins.GetReviveTime();
+            remainRevivalEffectTime = DataManager.ins.GetReviveTime();
             // Detaching keeps the effect fixed in the world while the ball moves away.
             revivalEffect.transform.parent = null;
             Debug.LogWarning("부활 이펙트 발생");

@@ -75,7 +75,7 @@ namespace BELLERIA
             moveTouchPosition = Vector3.zero;
         }
 
-        private float tt;
+        private float lerpTime;
         // Update is called once per frame
         public void OnUpdate()
         {
@@ -94,7 +94,7 @@ namespace BELLERIA
                     // The distance is recomputed only when the pointer moved since the last frame.
                     if (moveTouchPosition != firstTouchPosition)
                     {
-                        tt = lerpOffest;
+                        lerpTime = lerpOffest;
 
                         // Scales the drag by frame time and to a 1280 px reference width. Example:
                         // 10 px in 0.016 s on 1280 wide gives 10 × 10.3125 × 1 = 103.125, then
@@ -103,13 +103,13 @@ namespace BELLERIA
                         targetDistance *= 0.01f;
                     }
 
-                    // tt grows each held frame. Lerp clamps it to 1, so above that the full
+                    // lerpTime grows each held frame. Lerp clamps it to 1, so above that the full
                     // distance is kept.
-                    tt += Time.deltaTime * offsetX;
+                    lerpTime += Time.deltaTime * offsetX;
 
                     // The anchor moves each frame, so only the per-frame change counts.
                     firstTouchPosition = moveTouchPosition;
-                    targetDistance = Mathf.Lerp(0f, targetDistance, tt);
+                    targetDistance = Mathf.Lerp(0f, targetDistance, lerpTime);
                 }
 
                 if (Input.GetMouseButtonUp(0))
